@@ -1,0 +1,26 @@
+/*
+ * Kills every running LanriMex process, then starts the system directory's msiexec to remove the
+ * product by its code.
+ */
+using System;
+using System.Diagnostics;
+using Microsoft.Win32;
+namespace uninstall
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {     
+          
+        Process[] p = Process.GetProcessesByName("LanriMex");
+       
+       foreach (Process pp in p)
+        {  pp.Kill();
+        }
+        
+        string pp2 = Environment.SystemDirectory;
+        // The /qr switch shows a reduced UI.
+        Process.Start(pp2+"\\msiexec.exe", "/x {DCAF35AF-9B92-44FC-A1C8-651A04DEC18D} /qr");
+        }
+    }
+}
