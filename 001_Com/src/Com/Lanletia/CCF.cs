@@ -2283,7 +2283,41 @@ namespace Com.Lanletia
 		/// </returns>
 		public static int tableProcessBat(ArrayList sqllist,bool asceruntag,bool rollbacktag)
 		{
-            return -1;
+			CommonClass cc=null;//声明数据库操作对象
+			MySqlTransaction trans=null;
+			try
+			{
+				cc=new CommonClass();
+				MySqlConnection conn=cc.getConnection();
+				if(asceruntag)
+				{
+					trans=conn.BeginTransaction();
+				}//end of if
+				for(int i=0;i<sqllist.Count;i++)
+				{
+					new MySqlCommand(sqllist[i].ToString(),conn,trans).ExecuteNonQuery();
+				}//end of for
+				if(trans!=null)
+				{
+					trans.Commit();
+				}//end of if
+				return 0;
+			}//end of try
+			catch(Exception)
+			{
+				if(trans!=null)
+				{
+					trans.Rollback();
+				}//end of if
+				return -1;
+			}//end of catch
+			finally
+			{
+				if(cc!=null)
+				{
+					cc.closeDatabase();
+				}//end of if
+			}//end of finally
         }//end of func
 
         /// <summary>
