@@ -3,6 +3,7 @@ using System.Text;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
+using Com.Lanletia;
 
 namespace Com.Tests
 {
@@ -14,6 +15,12 @@ namespace Com.Tests
 		public static StringWriter Output;
 		private string contentType;
 		private byte[] body;
+
+		static Web()
+		{
+			// Mono 中有 HttpContext 时配置改从 web.config 读取，手工建的请求不能映射其路径：先从 app.config 建好连接池
+			new CommonClass().closeDatabase();
+		}
 
 		private Web(string query, string contentType, byte[] body)
 			: base("/", Path.GetTempPath(), "x.aspx", query, Output = new StringWriter())
