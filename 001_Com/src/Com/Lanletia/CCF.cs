@@ -3696,7 +3696,7 @@ namespace Com.Lanletia
                 }//end of if
                 else
                 {
-                    imageurl = HttpContext.Current.Request.ApplicationPath + "/" + dbValue(dr["filepath"]) + "/" + dbValue(dr["filename"]);
+                    imageurl = (HttpContext.Current.Request.ApplicationPath.Equals("/") ? "" : HttpContext.Current.Request.ApplicationPath) + "/" + dbValue(dr["filepath"]) + "/" + dbValue(dr["filename"]);
                 }//end of else
 
 				if(!imageurl.StartsWith("/")) {
