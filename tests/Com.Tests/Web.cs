@@ -46,6 +46,15 @@ namespace Com.Tests
 			return Start(new Web("", "multipart/form-data; boundary=B", Encoding.UTF8.GetBytes(body)));
 		}
 
+		/// <summary>
+		/// 已写入应答的文本
+		/// </summary>
+		public static string Text()
+		{
+			HttpContext.Current.Response.Flush();
+			return Output.ToString();
+		}
+
 		private static HttpContext Start(Web wr)
 		{
 			HttpContext ctx = new HttpContext(wr);
