@@ -51,10 +51,13 @@ namespace Com.Tests
 		public void SystemPictures()
 		{
 			Web.Get("").Session["UserLoginName"] = "admin";
-			Assert.Equal("<a href=\"http://school/\" target=\"_blank\"><img src=\"/images/logo.png\" alt=\"校徽:1\" width=\"80\" >",
-				CCF.sysimg(1, "80", null, null, "", "", "", null, null, null, null, null, null, null, null, null, null, null, null).Replace("</a>", ""));
-			Assert.Equal("<img src=\"/images/logo.png\" id=\"p\" border=\"0\" >",
-				CCF.sysimg(1, null, null, null, null, null, "  ", "p", "0", null, null, null, null, null, null, null, null, null, null).Replace(" alt=\"校徽:1\"", ""));
+			Assert.Equal("<a href=\"http://school/\" target=\"_blank\"><img src=\"/images/logo.png\" alt=\"校徽:1\" width=\"80\" ></a>",
+				CCF.sysimg(1, "80", null, null, "", "", "", null, null, null, null, null, null, null, null, null, null, null, null));
+			Assert.Equal("<img src=\"/images/logo.png\" alt=\"校徽:1\" id=\"p\" border=\"0\" >",
+				CCF.sysimg(1, null, null, null, null, null, "  ", "p", "0", null, null, null, null, null, null, null, null, null, null));
+			Web.Get("");
+			Assert.Equal("<img src=\"/images/logo.png\" title=\"t\" >",
+				CCF.sysimg(1, null, null, null, null, null, null, null, null, null, null, "t", null, null, null, null, null, null, null));
 			Assert.Equal("", CCF.sysimg(2, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null));
 			Assert.Equal("images/logo.png", CCF.getPictureUrl(1));
 			Assert.Equal("", CCF.getPictureUrl(2));

@@ -33,11 +33,7 @@ namespace Com.Lanletia
 			{
 				return "";
 			}//end of if
-			if (isEmpty(oldstr))
-			{
-				return str;
-			}//end of if
-			return str.Replace(oldstr, newstr == null ? "" : newstr);
+			return str.Replace(oldstr, newstr);
 		}//end of func
 
 		/// <summary>
@@ -118,19 +114,12 @@ namespace Com.Lanletia
 		/// <param name="endstr">被截断时附加的字符串</param>
 		public static string getSubString(string str, int start, int length, string endstr)
 		{
-			if (isEmpty(str) || start >= str.Length)
+			str = nullProcess(str, "");
+			if (start + length >= str.Length)
 			{
-				return "";
+				return str.Substring(Math.Min(start, str.Length));
 			}//end of if
-			if (start < 0)
-			{
-				start = 0;
-			}//end of if
-			if (length < 0 || start + length >= str.Length)
-			{
-				return str.Substring(start);
-			}//end of if
-			return str.Substring(start, length) + nullProcess(endstr, "");
+			return str.Substring(start, length) + endstr;
 		}//end of func
 
 		/// <summary>
