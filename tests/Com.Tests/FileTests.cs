@@ -60,7 +60,6 @@ namespace Com.Tests
 			Assert.Equal("x/y.txt", CCF.getFileNameFromMainPath(-1, "x", "y.txt"));
 			Assert.Equal("", CCF.getFileNameFromMainPath(0, "x", "y.txt"));
 			CCF.tableRecDelete("site_per_netdisk", "pid=7");
-			Directory.CreateDirectory("/tmp/lanletia");
 			if (Directory.Exists("/tmp/lanletia/netdisk/7"))
 			{
 				Directory.Delete("/tmp/lanletia/netdisk/7");
