@@ -9,9 +9,7 @@
 using System.Net.Sockets;
 using Microsoft.Win32;
 using LtkPBaseLib;
-using LanriMex.Properties;
 using System.Windows.Forms;
-using Ltktools;
 
 namespace LanriMex
 {
@@ -270,8 +268,24 @@ namespace LanriMex
         #endregion
 
         #region 文件关联类
+        /// <summary>
+        /// 在 HKEY_CLASSES_ROOT 下注册文件类型
+        /// </summary>
+        /// <param name="p_Filename">打开该类文件的程序路径</param>
+        /// <param name="p_FileTypeName">扩展名，如 ".ltk"</param>
+        /// <param name="t_String">文件类型名</param>
+        /// <param name="t_Name">文件类型说明</param>
+        /// <param name="p_FileIcon">图标路径</param>
         public static void SetFileAssociations(string p_Filename, string p_FileTypeName, string t_String, string t_Name, string p_FileIcon)
         {
+            RegistryKey extKey = Registry.ClassesRoot.CreateSubKey(p_FileTypeName);
+            extKey.SetValue("", t_String);
+            extKey.Close();
+            RegistryKey typeKey = Registry.ClassesRoot.CreateSubKey(t_String);
+            typeKey.SetValue("", t_Name);
+            typeKey.CreateSubKey("DefaultIcon").SetValue("", p_FileIcon);
+            typeKey.CreateSubKey("shell\\open\\command").SetValue("", "\"" + p_Filename + "\" \"%1\"");
+            typeKey.Close();
         }
         #endregion
     }

@@ -18,6 +18,8 @@ namespace LanriMex
 
         public MyFlashControl()
         {
+            this.MouseClick += OnClick;
+            this.MouseDoubleClick += OnDoubleClick;
         }
 
         public event EventHandler ButtonOnClick
