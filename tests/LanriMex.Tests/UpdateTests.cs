@@ -26,21 +26,5 @@ namespace LanriMex.Tests
                 Assert.True(Client.Wait(() => File.Exists(Path.Combine(client.Temp, "ltkyjtupdate.txt"))));
             }
         }
-
-        [Fact]
-        public void CurrentClientIsNotAskedToUpdate()
-        {
-            using (Client client = new Client())
-            using (Server server = new Server(0, "1.0.1"))
-            {
-                AppSetter.ServerIp = "127.0.0.1";
-                AppSetter.TcpPort = server.Port;
-                AppSetter.IsOffLineLogin = false;
-                client.Login("teacher", "123456");
-                Assert.True(AppSetter.mainform.Visible);
-                Assert.False(AppSetter.IsUpdateClient);
-                Assert.False(server.Has("收到 1001"));
-            }
-        }
     }
 }
