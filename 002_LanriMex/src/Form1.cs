@@ -63,6 +63,8 @@ namespace LanriMex
             }
             catch (Exception ex)
             {
+                //未登录成功，密码仍按加密形式保存，供设置写入 scinfo.txt
+                AppSetter.UserPassWord = Tools.EncryptEx(AppSetter.UserPassWord, "11011011");
                 MessageBox.Show("无法连接服务器：" + ex.Message);
                 return;
             }
@@ -80,6 +82,7 @@ namespace LanriMex
             else
             {
                 tcp.Close();
+                AppSetter.UserPassWord = Tools.EncryptEx(AppSetter.UserPassWord, "11011011");
                 MessageBox.Show("帐号或密码错误！");
             }
         }

@@ -46,6 +46,23 @@ namespace LanriMex.Tests
         }
 
         [Fact]
+        public void SettingsAfterAFailedLoginKeepThePasswordForTheNextStart()
+        {
+            using (Client client = new Client())
+            {
+                AppSetter.ServerIp = "127.0.0.1";
+                AppSetter.TcpPort = 18099;
+                AppSetter.IsOffLineLogin = false;
+                client.OnForm = f => Client.Click(f, "button1");
+                Form1 form = client.Login("teacher", "123456");
+                Client.Click(form, "btnConfig");
+                Form1 next = new Form1();
+                Assert.Equal("teacher", next.txtUserName.Text);
+                Assert.Equal("123456", next.txtPassWord.Text);
+            }
+        }
+
+        [Fact]
         public void LoginThroughTheServerFillsAppSetterAndOpensTheMainWindow()
         {
             using (Client client = new Client())
