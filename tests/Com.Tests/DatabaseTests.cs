@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Threading;
 using Com.Lanletia;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -28,11 +29,13 @@ namespace Com.Tests
 			Assert.Equal("女", cc.getDataRow("system_diction", "dictname", "id>1", "id")["dictname"]);
 			Assert.Null(cc.getDataRow("system_diction", "dictname", "id>100", "id"));
 			Assert.Equal(2, cc.getDataSetWithRowLimited("system_diction", "id", "", "id", 3, 2).Tables[0].Rows.Count);
+			Assert.Equal(2, cc.getDataSetWithRowLimited("system_diction", "id", "", "id", 1, 2).Tables[0].Rows.Count);
 			Assert.Equal(1, cc.getDataTableWithRowLimited("system_diction", "id", "", "id", 4, 2).Rows.Count);
 			Assert.Equal(5, cc.getDataTableWithRowLimited("system_diction", "id", "", "id", 0, 0).Rows.Count);
 			Assert.Equal(2, cc.getRecordCount("mis_e_grade", ""));
 			Assert.Equal("男;;女", cc.getAFieldValueAll("system_diction", "dictname", "id<3", "id", ""));
-			Assert.Equal(1, cc.executeUpdate("UPDATE mis_e_grade SET gradename=gradename"));
+			Assert.Equal(2, cc.executeUpdate("UPDATE mis_e_grade SET gradename=gradename"));
+			Assert.Equal("女", cc.getAFieldString("system_diction", "dictname", "id<3", "id desc"));
 			cc.closeDatabase();
 		}
 
@@ -75,18 +78,46 @@ namespace Com.Tests
 		[Fact]
 		public void ServerConstructorFillsItsOwnPool()
 		{
-			// 连接池是静态的：在新的应用程序域中用带服务器参数的构造函数建池
+			// 连接池是静态的：在新的应用程序域中用带服务器参数的构造函数建池；取不到连接时限时失败
 			AppDomain domain = AppDomain.CreateDomain("pool", null, AppDomain.CurrentDomain.SetupInformation);
-			domain.DoCallBack(CountWithServerPool);
+			Exception error = null;
+			Thread thread = new Thread(() => { try { domain.DoCallBack(CountWithServerPool); } catch (Exception e) { error = e; } });
+			thread.IsBackground = true;
+			thread.Start();
+			Assert.True(thread.Join(60000));
+			Assert.Null(error);
+			Assert.StartsWith("数据库连接出错：", (string)domain.GetData("refused1"));
+			Assert.StartsWith("数据库连接出错：", (string)domain.GetData("refused2"));
 			Assert.Equal(2, domain.GetData("count"));
+			Assert.Equal(2, domain.GetData("count after dispose"));
+			Assert.Equal(2, domain.GetData("default count"));
 			AppDomain.Unload(domain);
 		}
 
 		private static void CountWithServerPool()
 		{
+			// 第6个连接被拒绝：再次构造时重建连接池，同样被拒绝
+			for (int i = 1; i <= 2; i++)
+			{
+				try
+				{
+					new CommonClass("127.0.0.1", "few", "few", "lanletia");
+				}
+				catch (Exception e)
+				{
+					AppDomain.CurrentDomain.SetData("refused" + i, e.Message);
+				}
+			}
 			CommonClass cc = new CommonClass("127.0.0.1", "com", "com", "lanletia");
 			AppDomain.CurrentDomain.SetData("count", cc.getRecordCount("mis_e_grade", ""));
 			cc.disposeDatabase();
+			AppDomain.CurrentDomain.SetData("count after dispose", cc.getRecordCount("mis_e_grade", ""));
+			// 再建带服务器参数的实例，不改变默认实例取连接的方式
+			CommonClass dc = new CommonClass();
+			new CommonClass("127.0.0.1", "com", "com", "lanletia");
+			dc.disposeDatabase();
+			AppDomain.CurrentDomain.SetData("default count", dc.getRecordCount("mis_e_grade", ""));
+			dc.disposeDatabase();
 		}
 
 		[Fact]
@@ -104,6 +135,7 @@ namespace Com.Tests
 			Assert.Equal(61, CCF.getAFieldInt("mis_e_subject", "id", "subjectname='有机化学'", ""));
 			Assert.Equal("有机化学", CCF.getAFieldString("mis_e_subject", "subjectname", "id=61", ""));
 			Assert.Equal(new DateTime(2020, 1, 2), CCF.getAFieldDate("", "cast('2020-01-02' as datetime)", "", ""));
+			Assert.Equal(-2, CCF.tableRecUpdate("mis_e_subject", "subjectname='力学'", "id=999"));
 			Assert.Equal(0, CCF.tableRecDelete("mis_e_subject", "id>=60"));
 			Assert.True(CCF.isEmptyTable("mis_e_subject", "id>=60"));
 			Assert.False(CCF.isEmptyTable("mis_e_subject", ""));
@@ -119,6 +151,8 @@ namespace Com.Tests
 			Assert.Equal("", CCF.getAFieldString("mis_e_subject", "subjectname", "id=999", ""));
 			Assert.Equal(int.MinValue, CCF.getAFieldInt("mis_e_subject", "id", "id=999", ""));
 			Assert.Equal(DateTime.MinValue, CCF.getAFieldDate("mis_e_subject", "id", "id=999", ""));
+			Assert.Equal(DateTime.MinValue, CCF.getAFieldDate("", "cast(null as datetime)", "", ""));
+			Assert.Equal(int.MinValue, CCF.getAFieldInt("", "null", "", ""));
 			Assert.Equal("", CCF.getAFieldValueAll("mis_e_subject", "id", "id=999", "", ""));
 			Assert.Throws<Exception>(() => CCF.getRecordCount("nosuchtable", ""));
 			Assert.Throws<Exception>(() => CCF.getAFieldString("nosuchtable", "a", "", ""));

@@ -15,3 +15,6 @@ INSERT INTO system_userfunct VALUES (3,103,0),(3,104,1);
 INSERT INTO system_mainpath VALUES (1,'/tmp/lanletia/main',1,1),(2,'/tmp/lanletia/netdisk',5024051,1);
 INSERT INTO site_syspicture VALUES (1,'images','logo.png',1,'http://school/','_blank','校徽'),(2,'images','old.png',0,NULL,NULL,NULL);
 INSERT INTO site_singlelink VALUES (1,'http://school/news','_blank','学校新闻标题',4,'color:red');
+-- 只能开5个连接的用户：建50个连接的连接池时第6个连接被拒绝
+CREATE USER 'few'@'127.0.0.1' IDENTIFIED BY 'few' WITH MAX_USER_CONNECTIONS 5;
+GRANT SELECT ON lanletia.* TO 'few'@'127.0.0.1';

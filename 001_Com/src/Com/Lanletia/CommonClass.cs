@@ -12,7 +12,7 @@ namespace Com.Lanletia
 	public class CommonClass
 	{
 		public static readonly int MAXCONNECTION = 50;
-        private static bool DefaultDB = true;
+        private bool DefaultDB = true;
         private bool b_debug = false;
 		MySqlDataAdapter da;
 		static MySqlConnection[] ConnectionPool; //对应的连接对象
@@ -22,6 +22,7 @@ namespace Com.Lanletia
 
         
         static bool[] DBUsed;
+        static readonly object PoolLock = new object(); //连接池的锁
 
         private string connStr;
 
@@ -42,6 +43,7 @@ namespace Com.Lanletia
 		public CommonClass(string servername, string databaseusername, string databasepassword, string databasename)
 		{
             DefaultDB = false;
+            connStr = String.Format("server={0};user id={1}; password={2}; database={3}", servername, databaseusername, databasepassword, databasename);
 			poolnum.Clear();
 			if (ConnectionPool == null)
 			{
@@ -53,8 +55,7 @@ namespace Com.Lanletia
 				{
 					for (int i = 0; i < MAXCONNECTION; i++)
 					{
-                        string cfgStr = String.Format("server={0};user id={1}; password={2}; database={3}", servername, databaseusername, databasepassword, databasename);
-                        MySqlConnection conn = new MySqlConnection(cfgStr);
+                        MySqlConnection conn = new MySqlConnection(connStr);
                         conn.Open();
 						DBUserTime[i] = CTool.DateNull;
 						ConnectionPool[i] = conn;
@@ -64,6 +65,8 @@ namespace Com.Lanletia
 				}
 				catch (Exception ex)
 				{
+					disposeDatabase();//关闭已打开的连接，下次构造时重建连接池
+					ConnectionPool = null;
 					throw new Exception("数据库连接出错：" + ex.Message);
 				}
 			}
@@ -85,6 +88,8 @@ namespace Com.Lanletia
 			}
 			catch (Exception ex)
 			{
+				disposeDatabase();//关闭已打开的连接，下次构造时重建连接池
+				ConnectionPool = null;
 				throw new Exception("数据库连接出错：" + ex.Message);
 			}
         }
@@ -147,60 +152,63 @@ namespace Com.Lanletia
 		//返回一数据库连接对象
 		public MySqlConnection getConnection()
 		{
-			for (int i = 0; i < MAXCONNECTION; i++) //检查到空的连接
+			lock (PoolLock) //多个请求同时取连接时，逐个检查和占用
 			{
-				if (DBUsed[i] == false)
+				for (int i = 0; i < MAXCONNECTION; i++) //检查到空的连接
 				{
-					if (ConnectionPool[i] != null)
+					if (DBUsed[i] == false)
 					{
-						MySqlConnection conn = ConnectionPool[i]; // 重用连接池连接
-						if (conn.State == ConnectionState.Closed)
+						if (ConnectionPool[i] != null)
 						{
-							conn.Open();
+							MySqlConnection conn = ConnectionPool[i]; // 重用连接池连接
+							if (conn.State == ConnectionState.Closed)
+							{
+								conn.Open();
+							}
+							DBUsed[i] = true;
+							DBUserTime[i] = System.DateTime.Now;
+							poolnum.Add(i);
+							return conn;
 						}
-						DBUsed[i] = true;
-						DBUserTime[i] = System.DateTime.Now;
-						poolnum.Add(i);
-						return conn;
+						if (DefaultDB)
+						{
+							ConnectionPool[i] = DBConfig.getConnection();
+							DBUsed[i] = true;
+							DBUserTime[i] = System.DateTime.Now;
+							poolnum.Add(i);
+							return ConnectionPool[i];
+						}
+						else
+						{
+							ConnectionPool[i] = new MySqlConnection(connStr); // 用本实例的服务器参数重建空缺的连接
+							return getConnection();
+						}
 					}
-					if (CommonClass.DefaultDB)
-					{
-						ConnectionPool[i] = DBConfig.getConnection();
-						DBUsed[i] = true;
-						DBUserTime[i] = System.DateTime.Now;
-						poolnum.Add(i);
-						return ConnectionPool[i];
-					}
-					else
-					{
-						System.Threading.Thread.Sleep(1000);
-						return getConnection();
-					}
-				}
 
-			}
-			//如果没有的话，则判断是否有时间超过 1百秒 没有使用的话，则直接返回其连接：
-			//其间 必须先关闭结果集 和 语句才可以 如果单纯是关闭结果集 是不起作用的
-			//即服务器返回搜索结果集 后 db连接状态应该是打开的 所以必须将其结果集关闭，语句关闭才可以
-			for (int i = 0; i < MAXCONNECTION; i++)
-			{
-				if (DBUsed[i] == true) //依次表示 已经被打开的数据库链接池
+				}
+				//如果没有的话，则判断是否有时间超过 1百秒 没有使用的话，则直接返回其连接：
+				//其间 必须先关闭结果集 和 语句才可以 如果单纯是关闭结果集 是不起作用的
+				//即服务器返回搜索结果集 后 db连接状态应该是打开的 所以必须将其结果集关闭，语句关闭才可以
+				for (int i = 0; i < MAXCONNECTION; i++)
 				{
-					double TimeOutOfConnectPool = (System.DateTime.Now - DBUserTime[i]).TotalMilliseconds;
-					if (TimeOutOfConnectPool > 100000)
+					if (DBUsed[i] == true) //依次表示 已经被打开的数据库链接池
 					{
-						MySqlConnection conn = ConnectionPool[i];
-						if (conn.State == ConnectionState.Closed)
+						double TimeOutOfConnectPool = (System.DateTime.Now - DBUserTime[i]).TotalMilliseconds;
+						if (TimeOutOfConnectPool > 100000)
 						{
-							conn.Open();
+							MySqlConnection conn = ConnectionPool[i];
+							if (conn.State == ConnectionState.Closed)
+							{
+								conn.Open();
+							}
+							DBUsed[i] = true;
+							DBUserTime[i] = System.DateTime.Now;
+							poolnum.Add(i);
+							return conn;
 						}
-						DBUsed[i] = true;
-						DBUserTime[i] = System.DateTime.Now;
-						poolnum.Add(i);
-						return conn;
 					}
-				}
 
+				}
 			}
 
 			System.Threading.Thread.Sleep(1000);
@@ -414,7 +422,7 @@ namespace Com.Lanletia
 		/// 用于执行update或insert语句，不返回结果集
 		/// </summary>
 		/// <param name="sql">更新语句</param>
-		/// <returns>0表示成功</returns>
+		/// <returns>受影响（符合条件）的记录数</returns>
 		public int executeUpdate(System.String sql)
 		{
             MySqlCommand cmd;
@@ -427,14 +435,13 @@ namespace Com.Lanletia
 					throw new Exception("数据库操作出现错误，请检查数据库是否运行！");
 				}
                     cmd = new MySqlCommand(sql, conn);
-                    cmd.ExecuteNonQuery();
 				
 				//执行语句
-				return 1;
+				return cmd.ExecuteNonQuery();
 			}
 			catch (Exception e)
 			{
-				throw new Exception("错误sql：" + sql);
+				throw new Exception("错误sql：" + sql, e);
 			}
 			finally
 			{
@@ -542,7 +549,7 @@ namespace Com.Lanletia
 			{
 				return getDataSet(tableName, field, condition, orderbystr, "");
 			}
-			if (startrow == 1)
+			if (startrow < 0)
 			{
 				return getDataSet(tableName, field, condition, orderbystr, "");
 			}
@@ -725,7 +732,7 @@ namespace Com.Lanletia
 		/// <returns></returns>
 		public System.String getAFieldString(System.String tablenamestr, System.String fieldnamestr, System.String condstr, System.String orderbystr)
 		{
-			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, "", "");
+			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, orderbystr, "");
 
 			MySqlConnection conn = getConnection();
 			if (conn == null)
@@ -767,7 +774,7 @@ namespace Com.Lanletia
 		/// <returns></returns>
 		public System.DateTime getAFieldDate(System.String tablenamestr, System.String fieldnamestr, System.String condstr, System.String orderbystr)
 		{
-			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, "", "");
+			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, orderbystr, "");
 
 			MySqlConnection conn = getConnection();
 			if (conn == null)
@@ -779,7 +786,7 @@ namespace Com.Lanletia
 			{
                 cmd = new MySqlCommand(sql, conn);
                 object obj = cmd.ExecuteScalar();
-                if (obj != null)
+                if (obj != null && obj != DBNull.Value)
                 {
                     return (DateTime)obj;
                 }
@@ -809,7 +816,7 @@ namespace Com.Lanletia
 		/// <returns></returns>
 		public int getAFieldInt(System.String tablenamestr, System.String fieldnamestr, System.String condstr, System.String orderbystr)
 		{
-			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, "", "");
+			System.String sql = CCF.getSelectSqlString(tablenamestr, fieldnamestr, condstr, orderbystr, "");
 
 			MySqlConnection conn = getConnection();
 			if (conn == null)
@@ -821,7 +828,7 @@ namespace Com.Lanletia
             {
                 cmd = new MySqlCommand(sql, conn);
           object obj = cmd.ExecuteScalar();
-          if (obj != null)
+          if (obj != null && obj != DBNull.Value)
           {
               return Convert.ToInt32(obj);
           }
