@@ -102,6 +102,9 @@ namespace Com.Tests
 		[Fact]
 		public void EditorSettings()
 		{
+			// 配置文件缺失时报错，不缓存空的设置
+			EditWebhelper.filename = "none.xml";
+			Assert.Throws<Exception>(() => new EditWebhelper().InitPara());
 			EditWebhelper.filename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Edit_Style.xml");
 			EditWebhelper.filename2 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Edit_Button.xml");
 			EditBean bean = new EditWebhelper().InitPara();
@@ -122,7 +125,7 @@ namespace Com.Tests
 		[Fact]
 		public void UploadSettings()
 		{
-			Assert.Null(new UploadWebHelper { filename = "none.xml" }.InitPara());
+			Assert.Throws<Exception>(() => new UploadWebHelper { filename = "none.xml" }.InitPara());
 			UploadBean bean = new UploadWebHelper { filename = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "config", "Upload_Style.xml") }.InitPara();
 			Assert.Equal("gif|jpg|jpeg|png|bmp", bean.getSimageext());
 			Assert.Equal("1024", bean.getSfilesize());

@@ -78,7 +78,7 @@ namespace Com.Tests
 			Assert.False(CCF.sqlInjection(""));
 			Web.Post("", "memo=a--b");
 			Assert.True(CCF.sqlInjection(""));
-			Assert.False(CCF.sqlInjection("a--b"));
+			Assert.False(CCF.sqlInjection("memo"));
 			// runtag 1、2、3 不检查表单
 			Web.Post("runtag=1", "memo=a--b");
 			Assert.False(CCF.sqlInjection(""));

@@ -26,11 +26,11 @@ namespace CyteVex
 
 		public EditBean InitPara()
 		{
-			if(bean != null)
+			if(EditWebhelper.bean != null)
 			{
-				return bean;
+				return EditWebhelper.bean;
 			}
-			bean = new EditBean();
+			EditBean bean = new EditBean();//先在本地填好，成功后才放入静态缓存
 			StringBuilder sbBuffer = new StringBuilder();
 
 			//工具栏部分------
@@ -92,9 +92,10 @@ namespace CyteVex
 
                 bean.setSVersion("示例修改版");
                 bean.setSReleaseDate("2006-12-26");
+                EditWebhelper.bean = bean;
 			}catch(Exception e)
 			{
-
+				throw new Exception("读取编辑器配置出错：" + e.Message, e);
 			}
 			xmldoc = null;
 			return bean;
@@ -150,6 +151,9 @@ namespace CyteVex
 				}
 			}catch(Exception e)
 			{
+				aButtonCode = null;//下次重新读取按钮配置
+				aButtonHTML = null;
+				throw;
 			}
 		}//end function InitButtonArray
 

@@ -14,9 +14,9 @@ namespace CyteVex
 
 		public UploadBean InitPara()
 		{
-			if (bean != null)
+			if (UploadWebHelper.bean != null)
 			{
-				return bean;
+				return UploadWebHelper.bean;
 			}
 
             XmlDocument xmldoc = null;
@@ -27,7 +27,7 @@ namespace CyteVex
                 xmldoc.Load(filename);
                 XmlNodeList nodeList = xmldoc.SelectNodes("Edit_Style/style");
                 nodeList = nodeList[0].ChildNodes;
-                bean = new UploadBean();
+                UploadBean bean = new UploadBean();//先在本地填好，成功后才放入静态缓存
                 bean.setSfileext(CalnetorXmlTool.getNodeValue(nodeList, "sfileext"));
                 bean.setSfilesize(CalnetorXmlTool.getNodeValue(nodeList, "sfilesize"));
                 bean.setSflashext(CalnetorXmlTool.getNodeValue(nodeList, "sflashext"));
@@ -38,9 +38,11 @@ namespace CyteVex
                 bean.setSmediasize(CalnetorXmlTool.getNodeValue(nodeList, "smediasize"));
                 bean.setSremoteext(CalnetorXmlTool.getNodeValue(nodeList, "sremoteext"));
                 bean.setSremotesize(CalnetorXmlTool.getNodeValue(nodeList, "sremotesize"));
+                UploadWebHelper.bean = bean;
             }
             catch (Exception ex)
             {
+                throw new Exception("读取上传配置出错：" + ex.Message, ex);
             }
 			return bean;
 		}

@@ -143,7 +143,7 @@ namespace Com.Lanletia
                 for (int i = 0; i < pn.Length; i++)
                 {
                     string value = HttpContext.Current.Request.Form[pn[i]].ToString();
-                    if(unincludingstr.IndexOf(value)>=0)
+                    if(unincludingstr.IndexOf(","+pn[i]+",")>=0)
                     {
                         continue;
                     }//end of if
@@ -789,7 +789,7 @@ namespace Com.Lanletia
 						buffer.Append("\",\"");
 						buffer.Append(dbValue(dr2.Rows[j][1]));
 						buffer.Append("\",false);");
-						if(!CTool.isEmpty(defaultvalue1)&&defaultvalue2.Equals(dbValue(dr2.Rows[j][1])))
+						if(!CTool.isEmpty(defaultvalue2)&&defaultvalue2.Equals(dbValue(dr2.Rows[j][1])))
 						{
                             buffer.Append(dropname1+".options["+t+"].selected=true;");
 						}//end of if
@@ -1058,7 +1058,7 @@ namespace Com.Lanletia
           }//end of try
           catch (Exception e)
           {
-              return "提取系统目录文件名时出错:"+e.Message.ToString();
+              throw new Exception("提取系统目录文件名时出错:"+e.Message.ToString());
           }//end of catch
       }//end of func
 
@@ -3992,7 +3992,7 @@ namespace Com.Lanletia
                 }//end of if
                 else
                 {
-                    string temptext=(string)dr["title"];
+                    string temptext=dbValue(dr["title"]);
                     if(displaylength>0)
                     {
                         temptext=CTool.getSubString(temptext,0,displaylength,"");
