@@ -43,6 +43,7 @@ namespace LanriMex
             if (rk.GetValue("LanriMex") != null) {
                 ckbAutoRun.Checked = true;
             }       
+            rk.Close();
            
         }
 
@@ -82,7 +83,7 @@ namespace LanriMex
                     return;
                 }
 
-                if (port < 0)
+                if (port <= 0)
                 {
                     MessageBox.Show("TCP端口为一个大于0数字!");
                     return;

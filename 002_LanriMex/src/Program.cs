@@ -76,7 +76,7 @@ namespace LanriMex
 
                     if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") ==
 
-                        current.MainModule.FileName)
+                        process.MainModule.FileName)
 
                         return process;
 

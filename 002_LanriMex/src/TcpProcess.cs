@@ -50,6 +50,7 @@ namespace LanriMex
             }
             catch (Exception e)
             {
+                this.Close();
                 throw new Exception("error:TcpProcess:001" + e.Message);
 
             }
@@ -68,8 +69,8 @@ namespace LanriMex
                 if (serverSocket.Connected) 
                 {
                     serverSocket.Shutdown(SocketShutdown.Both);
-                    serverSocket.Close();
                 }
+                serverSocket.Close();
                 serverSocket = null;
             }
             catch (Exception)

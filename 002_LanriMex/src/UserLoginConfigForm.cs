@@ -19,6 +19,7 @@ namespace LanriMex
                 {
                     ckbAutoRun.Checked = true;
                  }
+                myreg.Close();
             }
             catch { }
            
