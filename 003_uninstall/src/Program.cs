@@ -15,7 +15,16 @@ namespace uninstall
         Process[] p = Process.GetProcessesByName("LanriMex");
        
        foreach (Process pp in p)
-        {  pp.Kill();
+        {  try
+           {
+               pp.Kill();
+               // Wait until it has ended, so msiexec does not meet its files still in use.
+               pp.WaitForExit();
+           }
+           catch (InvalidOperationException)
+           {
+               // It had already exited.
+           }
         }
         
         string pp2 = Environment.SystemDirectory;

@@ -34,9 +34,9 @@ namespace uninstall
                 if (rsubkey1.GetValue("LanriMex") != null)
                 {
                     rsubkey1.DeleteValue("LanriMex", false);
-                    rsubkey1.Close();
-                    rk1.Close();
                 }
+                rsubkey1.Close();
+                rk1.Close();
             }
             catch
             { }
