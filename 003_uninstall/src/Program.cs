@@ -12,14 +12,14 @@ namespace uninstall
         static void Main(string[] args)
         {     
           
-        Process[] p = Process.GetProcessesByName("LanriMex");
+        Process[] processes = Process.GetProcessesByName("LanriMex");
        
-       foreach (Process pp in p)
+       foreach (Process process in processes)
         {  try
            {
-               pp.Kill();
+               process.Kill();
                // Wait until it has ended, so msiexec does not meet its files still in use.
-               pp.WaitForExit();
+               process.WaitForExit();
            }
            catch (InvalidOperationException)
            {
@@ -27,9 +27,8 @@ namespace uninstall
            }
         }
         
-        string pp2 = Environment.SystemDirectory;
         // The /qr switch shows a reduced UI.
-        Process.Start(pp2+"\\msiexec.exe", "/x {DCAF35AF-9B92-44FC-A1C8-651A04DEC18D} /qr");
+        Process.Start(Environment.SystemDirectory+"\\msiexec.exe", "/x {DCAF35AF-9B92-44FC-A1C8-651A04DEC18D} /qr");
         }
     }
 }

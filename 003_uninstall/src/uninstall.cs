@@ -28,15 +28,15 @@ namespace uninstall
           
             try
             {
-                RegistryKey rk1 = Registry.CurrentUser;
+                RegistryKey currentUser = Registry.CurrentUser;
                 // CreateSubKey opens the key for writing and creates it if it is absent.
-                RegistryKey rsubkey1 = rk1.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
-                if (rsubkey1.GetValue("LanriMex") != null)
+                RegistryKey runKey = currentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
+                if (runKey.GetValue("LanriMex") != null)
                 {
-                    rsubkey1.DeleteValue("LanriMex", false);
+                    runKey.DeleteValue("LanriMex", false);
                 }
-                rsubkey1.Close();
-                rk1.Close();
+                runKey.Close();
+                currentUser.Close();
             }
             catch
             { }
