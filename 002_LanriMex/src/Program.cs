@@ -25,8 +25,7 @@ namespace LanriMex
                 Microsoft.Win32.RegistryKey myreg = localkey.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders");
                 if (myreg.GetValue("Personal") != null)
                 {
-                    string valuestr = string.Empty;
-                    valuestr = myreg.GetValue("Personal") as string;
+                    string valuestr = myreg.GetValue("Personal") as string;
                     myreg.Close();
                     localkey.Close();
                     AppSetter.DefaultRunPath = valuestr + "\\LanriMex";

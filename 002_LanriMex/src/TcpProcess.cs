@@ -31,8 +31,8 @@ namespace LanriMex
                 serverSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 serverSocket.SendTimeout = 0;
                 serverSocket.ReceiveTimeout = 0;
-                serverSocket.ReceiveBufferSize = 8192;
-                serverSocket.SendBufferSize = 8192;
+                serverSocket.ReceiveBufferSize = AppSetter.TCPBUFFERSIZE;
+                serverSocket.SendBufferSize = AppSetter.TCPBUFFERSIZE;
                 serverSocket.Connect(AppSetter.ServerIp, AppSetter.TcpPort);
                 AppSetter.tcpprocess = this;
                 serverclientStream = new NetworkStream(serverSocket);
@@ -92,7 +92,6 @@ namespace LanriMex
             {
                 try
                 {
-                    cd = null;
                     cd = Tools.getTcpHeader(serverclientStream, recvBytes, ref recvLength);
                     if (cd == null)         // 网络有断线
                     {
@@ -132,7 +131,7 @@ namespace LanriMex
         /// </summary>
         public void Login()
         {
-            Tools.getAppInfoStr(serverclientStream, (int) cd.packlength, recvBytes, ref recvLength);
+            Tools.getAppInfoStr(serverclientStream, cd.packlength, recvBytes, ref recvLength);
             string[] strInfo = Com.Lanletia.CTool.splitString(cd.extinfo, "[$]");
             if (strInfo[2].Equals("0"))
             {
@@ -141,7 +140,7 @@ namespace LanriMex
             }
             try
             {
-               AppSetter.State = 1;
+               AppSetter.State = DataState.Logged;
                AppSetter.UserPid =strInfo[0];
                 //存储登录帐号信息
 
@@ -184,7 +183,7 @@ namespace LanriMex
                 AppSetter.IsUpdateClient = true;
                 DownloadClass download = new DownloadClass();
                 download.StrUrl = "http://" + AppSetter.ServerIp + "/tools/ltkyjtupdate.exe";
-                download.StrFileName =  download.StrFileName = System.Environment.GetEnvironmentVariable("temp")+ "\\ltkyjtupdate.exe";
+                download.StrFileName = System.Environment.GetEnvironmentVariable("temp")+ "\\ltkyjtupdate.exe";
 
                 if (download.DownloadFile())
                 {

@@ -41,7 +41,7 @@ namespace LanriMex
         {
             txtTcpPort.Text = AppSetter.TcpPort.ToString();
             txtServerDomain.Text = AppSetter.ServerIp;
-            ckbOffLineLogin.Checked = AppSetter.IsOffLineLogin ? true : false;
+            ckbOffLineLogin.Checked = AppSetter.IsOffLineLogin;
 
         }
 
