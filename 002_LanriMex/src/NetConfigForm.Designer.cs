@@ -20,13 +20,13 @@ namespace LanriMex
             this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.ckbLogion = new System.Windows.Forms.CheckBox();
+            this.ckbAutoLogin = new System.Windows.Forms.CheckBox();
             this.openSound = new System.Windows.Forms.CheckBox();
             this.btnSave = new System.Windows.Forms.Button();
             this.txtConName = new System.Windows.Forms.TextBox();
             this.txtConPwd = new System.Windows.Forms.TextBox();
-            this.cmbRoofAddress = new System.Windows.Forms.TextBox();
-            this.txtPoint = new System.Windows.Forms.TextBox();
+            this.txtServerAddress = new System.Windows.Forms.TextBox();
+            this.txtPort = new System.Windows.Forms.TextBox();
             this.ckbAutoRun = new System.Windows.Forms.CheckBox();
             this.ckbOffLineLogin = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
@@ -71,16 +71,16 @@ namespace LanriMex
             this.label4.Text = "服务器端口:";
             this.label4.Visible = false;
             // 
-            // ckbLogion
+            // ckbAutoLogin
             // 
-            this.ckbLogion.AutoSize = true;
-            this.ckbLogion.Location = new System.Drawing.Point(79, 187);
-            this.ckbLogion.Name = "ckbLogion";
-            this.ckbLogion.Size = new System.Drawing.Size(72, 16);
-            this.ckbLogion.TabIndex = 4;
-            this.ckbLogion.Text = "自动登录";
-            this.ckbLogion.UseVisualStyleBackColor = true;
-            this.ckbLogion.Visible = false;
+            this.ckbAutoLogin.AutoSize = true;
+            this.ckbAutoLogin.Location = new System.Drawing.Point(79, 187);
+            this.ckbAutoLogin.Name = "ckbAutoLogin";
+            this.ckbAutoLogin.Size = new System.Drawing.Size(72, 16);
+            this.ckbAutoLogin.TabIndex = 4;
+            this.ckbAutoLogin.Text = "自动登录";
+            this.ckbAutoLogin.UseVisualStyleBackColor = true;
+            this.ckbAutoLogin.Visible = false;
             // 
             // openSound
             // 
@@ -120,21 +120,21 @@ namespace LanriMex
             this.txtConPwd.TabIndex = 8;
             this.txtConPwd.Visible = false;
             // 
-            // cmbRoofAddress
+            // txtServerAddress
             // 
-            this.cmbRoofAddress.Location = new System.Drawing.Point(154, 102);
-            this.cmbRoofAddress.Name = "cmbRoofAddress";
-            this.cmbRoofAddress.Size = new System.Drawing.Size(141, 21);
-            this.cmbRoofAddress.TabIndex = 9;
-            this.cmbRoofAddress.Visible = false;
+            this.txtServerAddress.Location = new System.Drawing.Point(154, 102);
+            this.txtServerAddress.Name = "txtServerAddress";
+            this.txtServerAddress.Size = new System.Drawing.Size(141, 21);
+            this.txtServerAddress.TabIndex = 9;
+            this.txtServerAddress.Visible = false;
             // 
-            // txtPoint
+            // txtPort
             // 
-            this.txtPoint.Location = new System.Drawing.Point(154, 144);
-            this.txtPoint.Name = "txtPoint";
-            this.txtPoint.Size = new System.Drawing.Size(141, 21);
-            this.txtPoint.TabIndex = 10;
-            this.txtPoint.Visible = false;
+            this.txtPort.Location = new System.Drawing.Point(154, 144);
+            this.txtPort.Name = "txtPort";
+            this.txtPort.Size = new System.Drawing.Size(141, 21);
+            this.txtPort.TabIndex = 10;
+            this.txtPort.Visible = false;
             // 
             // ckbAutoRun
             // 
@@ -164,13 +164,13 @@ namespace LanriMex
             this.ClientSize = new System.Drawing.Size(422, 104);
             this.Controls.Add(this.ckbOffLineLogin);
             this.Controls.Add(this.ckbAutoRun);
-            this.Controls.Add(this.txtPoint);
-            this.Controls.Add(this.cmbRoofAddress);
+            this.Controls.Add(this.txtPort);
+            this.Controls.Add(this.txtServerAddress);
             this.Controls.Add(this.txtConPwd);
             this.Controls.Add(this.txtConName);
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.openSound);
-            this.Controls.Add(this.ckbLogion);
+            this.Controls.Add(this.ckbAutoLogin);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label2);
@@ -188,13 +188,13 @@ namespace LanriMex
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
-        public System.Windows.Forms.CheckBox ckbLogion;
+        public System.Windows.Forms.CheckBox ckbAutoLogin;
         public System.Windows.Forms.CheckBox openSound;
         private System.Windows.Forms.Button btnSave;
         public System.Windows.Forms.TextBox txtConName;
         public System.Windows.Forms.TextBox txtConPwd;
-        public System.Windows.Forms.TextBox cmbRoofAddress;
-        public System.Windows.Forms.TextBox txtPoint;
+        public System.Windows.Forms.TextBox txtServerAddress;
+        public System.Windows.Forms.TextBox txtPort;
         private System.Windows.Forms.CheckBox ckbAutoRun;
         private System.Windows.Forms.CheckBox ckbOffLineLogin;
     }

@@ -18,15 +18,15 @@ namespace LanriMex
         {
             InitializeComponent();
             this.txtConName.Text = AppSetter.UserLoginName;
-            this.cmbRoofAddress.Text = AppSetter.ServerIp;
-            this.txtPoint.Text = AppSetter.TcpPort.ToString();
+            this.txtServerAddress.Text = AppSetter.ServerIp;
+            this.txtPort.Text = AppSetter.TcpPort.ToString();
             // The stored password is encrypted with the main form's key, so the same key must be
             // used when saving, as is done below.
             this.txtConPwd.Text = Tools.DecryptEx(AppSetter.UserPassWord,AppSetter.mainform.key);
 
             if (AppSetter.IsAutoLogin == true)
             {
-                ckbLogion.Checked = true;
+                ckbAutoLogin.Checked = true;
             }
 
             if (AppSetter.CanSound == true)
@@ -55,8 +55,8 @@ namespace LanriMex
         {
             string userName = txtConName.Text.Trim();
             string pwd = txtConPwd.Text.Trim();
-            string roofAddress = cmbRoofAddress.Text.Trim();
-            int port = CTool.toInt(txtPoint.Text.Trim());
+            string serverAddress = txtServerAddress.Text.Trim();
+            int port = CTool.toInt(txtPort.Text.Trim());
 
             
             // In offline mode none of these checks run, so empty account, password or address
@@ -77,7 +77,7 @@ namespace LanriMex
                 
 
 
-                if (string.IsNullOrEmpty(roofAddress))
+                if (string.IsNullOrEmpty(serverAddress))
                 {
                     MessageBox.Show("服务器地址不能为空，可填写学校服务器域名或IP地址!");
                     return;
@@ -101,7 +101,7 @@ namespace LanriMex
                     AppSetter.CanSound = false;
                 }
 
-                if (ckbLogion.Checked == true)
+                if (ckbAutoLogin.Checked == true)
                 {
                     AppSetter.IsAutoLogin = true;
                 }
@@ -118,7 +118,7 @@ namespace LanriMex
                 FileInfo file = new FileInfo(filepath);
                 // CreateText overwrites the whole file with the new line.
                 StreamWriter sw = file.CreateText();
-                sw.WriteLine(userName + ";" + pwdEncrypt + ";" + roofAddress + ";" + port 
+                sw.WriteLine(userName + ";" + pwdEncrypt + ";" + serverAddress + ";" + port 
                     +";"+ (AppSetter.IsAutoLogin ? "1":"0")
                     +";"+ (AppSetter.CanSound ? "1":"0")
                     +";"+ (AppSetter.IsOffLineLogin ? "1":"0"));
@@ -130,7 +130,7 @@ namespace LanriMex
                 {
                     AppSetter.UserLoginName = userName;
                     AppSetter.UserPassWord = pwdEncrypt;
-                    AppSetter.ServerIp = roofAddress;
+                    AppSetter.ServerIp = serverAddress;
                     AppSetter.TcpPort = port;
                 }
 

@@ -22,9 +22,9 @@ namespace LanriMex.Tests
                 Assert.Equal("", form.txtConPwd.Text);
                 form.txtConName.Text = "teacher";
                 form.txtConPwd.Text = "123456";
-                form.cmbRoofAddress.Text = "127.0.0.1";
-                form.txtPoint.Text = "9000";
-                form.ckbLogion.Checked = true;
+                form.txtServerAddress.Text = "127.0.0.1";
+                form.txtPort.Text = "9000";
+                form.ckbAutoLogin.Checked = true;
                 ((CheckBox)form.Controls["ckbOffLineLogin"]).Checked = false;
                 ((CheckBox)form.Controls["ckbAutoRun"]).Checked = true;
                 Client.Click(form, "btnSave");
