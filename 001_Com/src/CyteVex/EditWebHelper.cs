@@ -9,7 +9,7 @@ namespace CyteVex
 	using System.Xml;
 	public class EditWebhelper
 	{
-		private int size = (int) 255;//定义工具栏按钮个数
+		private int size = 255;//定义工具栏按钮个数
 		public static string filename; //XML文件名
 		public static string filename2;
 
@@ -178,12 +178,11 @@ namespace CyteVex
 
 		public static string notNull(string str)
 		{
-			string retStr = str;
 			if (str== null)
 			{
 				return "";
 			}
-			return retStr;
+			return str;
 		}
 	}
 }

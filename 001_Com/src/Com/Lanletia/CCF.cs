@@ -3009,7 +3009,7 @@ namespace Com.Lanletia
 					int sumrows=dbc.getRecordCount(tablename,conditionname);
 					dbc.closeDatabase();
 					dbc=null;
-					TempMaxPage=(int)Math.Ceiling((double)(sumrows/(double)rows));
+					TempMaxPage=(int)Math.Ceiling(sumrows/(double)rows);
 					parasl["MaxPage"]=TempMaxPage;
 					if(myreader !=null && myreader.Tables.Count>0)
 					{
