@@ -6,7 +6,7 @@ using Com.Lanletia;
 namespace ComExample
 {
 	/// <summary>
-	/// 001_Com 的示例：写入和读出记录，生成下拉框，在网页请求中读参数和访问计数
+	/// Com 的示例：写入和读出记录，生成下拉框，在网页请求中读参数和访问计数
 	/// </summary>
 	class Program
 	{

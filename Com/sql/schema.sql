@@ -1,4 +1,4 @@
--- 001_Com 所读写的表和字段（MySQL / MariaDB，InnoDB 以支持 tableProcessBat 的事务）
+-- Com 所读写的表和字段（MySQL / MariaDB，InnoDB 以支持 tableProcessBat 的事务）
 
 -- 字典
 CREATE TABLE system_diction (id INT PRIMARY KEY, dictname VARCHAR(100));
