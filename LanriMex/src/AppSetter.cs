@@ -39,7 +39,7 @@ namespace LanriMex
         /// from the public IsOffLine field, which starts false, and nothing here keeps the two in
         /// step.
         /// </summary>
-        private static bool _IsOffLineLoin = true;//默认离线登陆
+        private static bool _IsOffLineLogin = true;//默认离线登陆
         private static string _UserNickName = string.Empty;
         /// <summary>
         /// TcpPort falls back to 8080 until it is assigned, while ServerIp starts empty, so no
@@ -110,11 +110,11 @@ namespace LanriMex
         {
             get
             {
-                return _IsOffLineLoin;
+                return _IsOffLineLogin;
             }
             set
             {
-                _IsOffLineLoin = value;
+                _IsOffLineLogin = value;
             }
         }
         //昵称
